@@ -33,9 +33,11 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours() { return Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
 
+        /// <summary>An exception in a script is logged, and the game goes on.</summary>
         static void Call(MonoBehaviour target, string method, params object[] args)
         {
-            target.GetType().GetMethod(method, Any)?.Invoke(target, args);
+            try { target.GetType().GetMethod(method, Any)?.Invoke(target, args); }
+            catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
         }
 
         /// <summary>Start, Update, coroutines, Invoke timers, then destroys and a scene load.</summary>
