@@ -45,6 +45,7 @@ public class GameOverDetector_script : MonoBehaviour
             if(zanki == 1) 
             {
               save();
+              GameManager_script.gameOver = true;
                SceneManager.LoadScene("GameOver");
             }
             
