@@ -68,7 +68,7 @@ namespace UnityEngine
 
         internal GameObject Copy(Transform parent)
         {
-            GameObject copy = new GameObject(name) { tag = tag, activeSelf = true };
+            GameObject copy = new GameObject(name) { tag = tag };
             copy.transform.SetParent(parent);
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localScale = transform.localScale;
@@ -87,7 +87,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         internal Component Clone() { return (Component)MemberwiseClone(); }
     }
@@ -124,7 +123,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get => parent == null ? localPosition : parent.position + localPosition;
-            set => localPosition = parent == null ? value : value + parent.position * -1;
+            set => localPosition = parent == null ? value : value - parent.position;
         }
 
         public void SetParent(Transform newParent)

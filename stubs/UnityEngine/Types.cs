@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: math, components and helpers that the scripts call, with no physics, rendering or audio.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace UnityEngine
@@ -61,7 +62,7 @@ namespace UnityEngine
     {
         public float orthographicSize = 5;
         public int pixelWidth = 800, pixelHeight = 600;
-        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Length == 0 ? null : GameObject.FindGameObjectsWithTag("MainCamera")[0].GetComponent<Camera>();
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").FirstOrDefault()?.GetComponent<Camera>();
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
