@@ -65,7 +65,7 @@ public static class Scenes
     /// <summary>MainGame is stage 1, Bonus4 stage 2: blocks, a paddle with its ball, and the bottom that takes lives.</summary>
     static void Stage(int stage)
     {
-        Make("Main Camera", 0, 0).AddComponent<Camera>().gameObject.tag = "MainCamera";
+        Make("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
         Canvas canvas = Make("Canvas").AddComponent<Canvas>();
         Score score = Label("Score").gameObject.AddComponent<Score>();
         score.uiText = score.GetComponent<Text>();
@@ -117,8 +117,9 @@ public static class Scenes
         ecstasy.animator = ecstasy.gameObject.AddComponent<Animator>();
         ecstasy.uiText = Label("GaugeNumber");
         ecstasy.heartFillImage = Make("Gauge").AddComponent<Image>();
-        Make("Shio").AddComponent<Animator>();
-        ecstasy.shio = GameObject.Find("Shio").AddComponent<shio>();
+        GameObject shioObject = Make("Shio");
+        shioObject.AddComponent<Animator>();
+        ecstasy.shio = shioObject.AddComponent<shio>();
         ecstasy.serihu = Label("Serihu").gameObject.AddComponent<Serihu>();
         ecstasy.serihu.dialogueText = ecstasy.serihu.GetComponent<Text>();
         ecstasy.serihu.dialogues = Enumerable.Range(1, 8).Select(i => "Line " + i + ".").ToArray();
