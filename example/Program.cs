@@ -1,13 +1,11 @@
-// The host: plays the game from typed commands, one a line, in the folder that holds its copy of Assets/data.json.
+// The host: plays the game from typed commands, one a line, on the copy of the save beside it in StreamingAssets/.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 Scenes.Start();
 Console.WriteLine("commands: scene NAME, key space, mouse X, hit NAME, click NAME, wait SECONDS, show");
 string line;

@@ -16,7 +16,7 @@ public class GameOverDetector_script : MonoBehaviour
     
     public Text uiText;
     public int stage;
-     private string ClearData = "Assets/data.json";
+     private string ClearData = "data.json";
 
     public Score ecstacy;
 
@@ -74,7 +74,7 @@ public class GameOverDetector_script : MonoBehaviour
     {
        
         int file = ecstacy.mathPas();
-          string json = File.ReadAllText(ClearData);
+          string json = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
           ClearNumbersData loadedNumbers = JsonConvert.DeserializeObject<ClearNumbersData>(json);
           loadedNumbers.numbers[stage - 1] = file ;
            loadedNumbers.numbers[4] = stage ;
@@ -83,7 +83,7 @@ public class GameOverDetector_script : MonoBehaviour
             string updatedJson = JsonConvert.SerializeObject(loadedNumbers, Formatting.Indented);
 
             // 作成したファイルのパスに現在の情報を格納
-            File.WriteAllText(ClearData, updatedJson);
+            File.WriteAllText(Path.Combine(Application.streamingAssetsPath, ClearData), updatedJson);
 
             Debug.Log("更新されたJSON: " + updatedJson);
 

@@ -84,6 +84,8 @@ public class OverSerihu : MonoBehaviour
         textField.text = "";
 
         string sentence = sentences[currentIndex];
+        // インデックスを進めて次のセリフに備える
+        currentIndex = (currentIndex + 1) % sentences.Length;
 
       
 
@@ -93,9 +95,6 @@ public class OverSerihu : MonoBehaviour
                 textField.text += letter;
                 yield return new WaitForSeconds(delay); // 次の文字表示まで待機
             }
-
-            // インデックスを進めて次のセリフに備える
-            currentIndex = (currentIndex + 1) % sentences.Length;
 
             // 次のセリフを表示するまで少し待機
             yield return new WaitForSeconds(1f);

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class Result : MonoBehaviour
 {
-    private string ClearData = "Assets/data.json";
+    private string ClearData = "data.json";
     private ClearNumbersData clearNumbersData;
     public int stage;
    
@@ -36,7 +36,7 @@ public class Result : MonoBehaviour
 
 
 
-       string jsonString = File.ReadAllText(ClearData);
+       string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
         ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);
@@ -58,7 +58,7 @@ public class Result : MonoBehaviour
             string updatedJson = JsonConvert.SerializeObject(loadedNumbers, Formatting.Indented);
 
             // 作成したファイルのパスに現在の情報を格納
-            File.WriteAllText(ClearData, updatedJson);
+            File.WriteAllText(Path.Combine(Application.streamingAssetsPath, ClearData), updatedJson);
 
             Debug.Log("更新されたJSON: " + updatedJson);
 

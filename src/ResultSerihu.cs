@@ -12,7 +12,7 @@ public class ResultSerihu : MonoBehaviour
     public string[] sentences;
     private Coroutine currentCoroutine = null;
     public bool demo;
-    private string ClearData = "Assets/data.json";
+    private string ClearData = "data.json";
     private int currentIndex = 0;
        private ClearNumbersData clearNumbersData;
       private int stage;
@@ -93,7 +93,7 @@ public class ResultSerihu : MonoBehaviour
      void LoadData()
     {
       
-        string jsonString = File.ReadAllText(ClearData);
+        string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
         clearNumbersData = JsonUtility.FromJson<ClearNumbersData>(jsonString);
         // Slot 4 is the stage last played, written by GameOverDetector_script.
         stage = clearNumbersData.numbers[4];

@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 public class Saikou : MonoBehaviour
 {
-    private string ClearData = "Assets/data.json";
+    private string ClearData = "data.json";
       private ClearNumbersData clearNumbersData;
       public int stage;
       public Text uiText;
@@ -23,7 +23,7 @@ public class Saikou : MonoBehaviour
         /// </summary>
         void Start()
     {
-          string jsonString = File.ReadAllText(ClearData);
+          string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
         ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 
 public class Select : MonoBehaviour
 {
-     private string ClearData = "Assets/data.json";
+     private string ClearData = "data.json";
       private ClearNumbersData clearNumbersData;
       public Button targetButton; // ボタンの参照
       public int stage;
@@ -28,7 +28,7 @@ public class Select : MonoBehaviour
 
       targetButton.interactable = false;
         
-        string jsonString = File.ReadAllText(ClearData);
+        string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
         ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Side target that turns solid after opStart. Each hit plays a sound, adds 3 to the gauge, scores
-/// and raises the animator bool for 0.7 s.
+/// and raises the animator bool for 0.7 s, or leaves it raised while the loop runs.
 /// </summary>
 public class anime : MonoBehaviour
 {
@@ -119,7 +119,7 @@ public class anime : MonoBehaviour
     IEnumerator ResetBoolAfterDelay(float delay)
     {
         yield return new WaitForSeconds(delay);
-        animator.SetBool(boolName, false);
+        animator.SetBool(boolName, meidAnime);
     }
 
         public void opStart()

@@ -44,10 +44,10 @@ public class BonusTests : Play
         Run("wait 0.7");
         Assert.Equal(false, Param("SideR", "anime"));
 
+        Run("click LoopButton", "hit SideR", "wait 1");
+        Assert.Equal((5, "12", true), (Plays("SideR"), Text("GaugeNumber"), Param("SideR", "anime")));
         Run("click LoopButton", "wait 1");
-        Assert.Equal((4, "9", true), (Plays("SideR"), Text("GaugeNumber"), Param("SideR", "anime")));
-        Run("click LoopButton", "wait 1");
-        Assert.Equal((4, false), (Plays("SideR"), Param("SideR", "anime")));
+        Assert.Equal((5, false), (Plays("SideR"), Param("SideR", "anime")));
     }
 
     [Fact]

@@ -16,9 +16,8 @@ public abstract class Play
     protected Play()
     {
         string folder = Directory.CreateTempSubdirectory("game").FullName;
-        Directory.CreateDirectory(Path.Combine(folder, "Assets"));
-        File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets/data.json"), Path.Combine(folder, "Assets/data.json"));
-        Directory.SetCurrentDirectory(folder);
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "StreamingAssets/data.json"), Path.Combine(folder, "data.json"));
+        Application.streamingAssetsPath = folder;
         GameManager_script.startGame = GameManager_script.gameOver = false;
         Scenes.Start();
     }
@@ -36,8 +35,8 @@ public abstract class Play
 
     protected static int[] Save
     {
-        get => JObject.Parse(File.ReadAllText("Assets/data.json"))["numbers"].ToObject<int[]>();
-        set => File.WriteAllText("Assets/data.json", new JObject { ["numbers"] = new JArray(value) }.ToString());
+        get => JObject.Parse(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "data.json")))["numbers"].ToObject<int[]>();
+        set => File.WriteAllText(Path.Combine(Application.streamingAssetsPath, "data.json"), new JObject { ["numbers"] = new JArray(value) }.ToString());
     }
 
     /// <summary>The save as a finished run of stage 1 leaves it.</summary>

@@ -49,6 +49,12 @@ namespace UnityEngine
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
     }
 
+    public static class Application
+    {
+        /// <summary>The folder that ships beside the program, as a player's data folder has it; the host may point it elsewhere.</summary>
+        public static string streamingAssetsPath = System.IO.Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+    }
+
     public static class JsonUtility
     {
         public static T FromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json);
