@@ -53,20 +53,21 @@ public class Master : MonoBehaviour
      /// <summary>
      /// Records a value without running any checks.
      /// </summary>
-     public void starMaster2(int Num, int Cum)
+     public void recordStar(int myNumber, int starNumber)
     {
-      Number[Num] = Cum;
+      Number[myNumber] = starNumber;
     }
-    public void starMaster(int Num, int Cum)
+    public void checkStars(int myNumber, int starNumber)
     {
 
           
-         Debug.Log($"{Num}&{Cum}");
+         Debug.Log($"{myNumber}&{starNumber}");
         // 渡された数値に基づいて処理を実行
-        Number[Num] = Cum;
+        Number[myNumber] = starNumber;
 
          // If all of slots 0–5 match, both sides and the heart react. Otherwise 0–2 matching fires
-         // the sides only when Num is 0–2, and 3–5 matching shakes the heart only when Num is 3–5.
+         // the sides only when myNumber is 0–2, and 3–5 matching shakes the heart only when
+         // myNumber is 3–5.
          Debug.Log("Number: " + string.Join(", ", Number));
 
        
@@ -77,13 +78,13 @@ public class Master : MonoBehaviour
           animeL.SetBoolTrue();
              heart.StartShaking2();
         }
-        else if (Number[0] == Number[1] && Number[1] == Number[2] && (Num >= 0 && Num <= 2))
+        else if (Number[0] == Number[1] && Number[1] == Number[2] && (myNumber >= 0 && myNumber <= 2))
         {
           animeR.SetBoolTrue() ; 
           animeL.SetBoolTrue();
            
         }
-        else if (Number[3] == Number[4] && Number[4] == Number[5] && (Num >= 3 && Num <= 5)) 
+        else if (Number[3] == Number[4] && Number[4] == Number[5] && (myNumber >= 3 && myNumber <= 5)) 
         {
           heart.StartShaking2();
         }
@@ -93,13 +94,13 @@ public class Master : MonoBehaviour
     /// Only slots 6 and 7 are compared; a match sets all six stars and fires both sides and the
     /// heart.
     /// </summary>
-    public void starMaster3(int Num, int Cum)
+    public void checkHighStars(int myNumber, int starNumber)
     {
 
           
-         Debug.Log($"{Num}&{Cum}");
+         Debug.Log($"{myNumber}&{starNumber}");
         // 渡された数値に基づいて処理を実行
-        Number[Num] = Cum;
+        Number[myNumber] = starNumber;
 
          Debug.Log("Number: " + string.Join(", ", Number));
 

@@ -20,7 +20,7 @@ public class Star : MonoBehaviour
     {
         originalScale = this.transform.localScale;
         animator.SetInteger("star", starNumber);
-        master.starMaster2(myNumber,starNumber);
+        master.recordStar(myNumber,starNumber);
     }
 
     public void buttonStar()
@@ -43,10 +43,10 @@ public class Star : MonoBehaviour
 
         if(!high)
         {
-            master.starMaster(myNumber,starNumber);
+            master.checkStars(myNumber,starNumber);
         }else
         {
-            master.starMaster3(myNumber,starNumber);
+            master.checkHighStars(myNumber,starNumber);
         }
 
         StartCoroutine(ScaleEffect());
@@ -70,7 +70,7 @@ public class Star : MonoBehaviour
             this.starNumber = 0;
             animator.SetInteger("star",starNumber);
         }
-        master.starMaster2(myNumber,starNumber);
+        master.recordStar(myNumber,starNumber);
         StartCoroutine(ScaleEffect());
     }
     
