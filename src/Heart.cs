@@ -23,9 +23,9 @@ public class Heart : MonoBehaviour
     /// True while a shake runs; StartShaking and StartShaking2 ignore calls then, but
     /// StartShaking3rd restarts the shake.
     /// </summary>
-    private bool bive = false;
+    private bool isShaking = false;
     private Coroutine currentShakeCoroutine = null; // 現在実行中のコルーチンを格納
-    private int up;
+    private int scoreFrame;
     public Ecstasy ecstasy;
     void Start()
     {
@@ -59,7 +59,7 @@ public class Heart : MonoBehaviour
     public void StartShaking()
     {
         // 揺れを開始 (コルーチンを実行)
-        if(!bive)
+        if(!isShaking)
         {
         StartNewShakeCoroutine(1);
         }
@@ -68,7 +68,7 @@ public class Heart : MonoBehaviour
      public void StartShaking2()
     {
         // 揺れを開始 (コルーチンを実行)
-        if(!bive)
+        if(!isShaking)
         {
         StartNewShakeCoroutine(3);
         }
@@ -99,7 +99,7 @@ public class Heart : MonoBehaviour
     /// </summary>
     System.Collections.IEnumerator ShakeAndPause(int num)
     {
-        bive = true;
+        isShaking = true;
         for (int i = 0; i < num; i++)
         {
             // Shrink phase: Shrink the object uniformly
@@ -117,13 +117,13 @@ public class Heart : MonoBehaviour
                 elapsed += Time.deltaTime;
                 yield return null; // 次のフレームまで待機
 
-                // up cycles 0, 1, 2 across frames, so a point is scored every third shaking frame.
-                // Random.Range(0,3) returns 0, 1 or 2, so one in three of those adds 1 to the
+                // scoreFrame cycles 0, 1, 2 across frames, so a point is scored every third shaking
+                // frame. Random.Range(0,3) returns 0, 1 or 2, so one in three of those adds 1 to the
                 // gauge.
-                if(up == 0)
+                if(scoreFrame == 0)
                 {
                    scoreClass.kasan(score);
-                   up ++;
+                   scoreFrame ++;
                    
                    if(Random.Range(0,3) == 0) //3分１の確率
                    {
@@ -131,13 +131,13 @@ public class Heart : MonoBehaviour
                    }
                 }
 
-                else if(up == 2)
+                else if(scoreFrame == 2)
                 {
-                    up = 0;
+                    scoreFrame = 0;
                 }
                 else
                 {
-                    up ++;
+                    scoreFrame ++;
                 }
             }
 
@@ -161,7 +161,7 @@ public class Heart : MonoBehaviour
             
         }
 
-         bive = false;
+         isShaking = false;
           currentShakeCoroutine = null; // コルーチン終了後にリセット
     }
     
