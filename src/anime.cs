@@ -21,7 +21,7 @@ public class anime : MonoBehaviour
      public AudioSource audioSource;
 
      public bool meidAnime;
-     private Coroutine logCoroutine;
+     private Coroutine loopCoroutine;
     void Start()
     {
          collider2D2 = GetComponent<Collider2D>();
@@ -39,25 +39,25 @@ public class anime : MonoBehaviour
     {
         if (meidAnime)
         {
-            // LogEveryHalfSecondコルーチンが未実行の場合のみ実行
-            if (logCoroutine == null)
+            // LoopSoundAndGaugeコルーチンが未実行の場合のみ実行
+            if (loopCoroutine == null)
             {
-                logCoroutine = StartCoroutine(LogEveryHalfSecond());
+                loopCoroutine = StartCoroutine(LoopSoundAndGauge());
             }
         }
         else
         {
             // meidAnimeがfalseの場合は実行中のコルーチンを停止
-            if (logCoroutine != null)
+            if (loopCoroutine != null)
             {
-                StopCoroutine(logCoroutine);
-                logCoroutine = null;
+                StopCoroutine(loopCoroutine);
+                loopCoroutine = null;
             }
         }
     }
 
     // 0.4秒ごとに音を鳴らしゲージを加算する処理
-    IEnumerator LogEveryHalfSecond()
+    IEnumerator LoopSoundAndGauge()
     {
         // Adds 2 every 0.4 s, about 5 per second, until meidAnime turns off.
         while (true)
