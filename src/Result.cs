@@ -39,7 +39,6 @@ public class Result : MonoBehaviour
        string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
-        ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);
          clearNumbersData = JsonUtility.FromJson<ClearNumbersData>(jsonString);
 
          stage = clearNumbersData.numbers[4];

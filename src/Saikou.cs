@@ -26,7 +26,6 @@ public class Saikou : MonoBehaviour
           string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
-        ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);
          clearNumbersData = JsonUtility.FromJson<ClearNumbersData>(jsonString);
          uiText.text = "最高得点…"+ clearNumbersData.numbers[stage + 5].ToString();
           

@@ -31,7 +31,6 @@ public class Select : MonoBehaviour
         string jsonString = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
 
         // JSONをクラスにデシリアライズ
-        ClearNumbersData data = JsonUtility.FromJson<ClearNumbersData>(jsonString);
          clearNumbersData = JsonUtility.FromJson<ClearNumbersData>(jsonString);
 
                             if(clearNumbersData.numbers[stage + 5] >= over)
