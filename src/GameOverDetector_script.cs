@@ -73,10 +73,10 @@ public class GameOverDetector_script : MonoBehaviour
    public void save()
     {
        
-        int file = ecstacy.mathPas();
+        int score = ecstacy.getPoint();
           string json = File.ReadAllText(Path.Combine(Application.streamingAssetsPath, ClearData));
           ClearNumbersData loadedNumbers = JsonConvert.DeserializeObject<ClearNumbersData>(json);
-          loadedNumbers.numbers[stage - 1] = file ;
+          loadedNumbers.numbers[stage - 1] = score ;
            loadedNumbers.numbers[4] = stage ;
      
             // JSONデータを更新した内容で再シリアライズ

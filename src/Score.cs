@@ -35,7 +35,7 @@ public class Score : MonoBehaviour
     /// <summary>
     /// Read by GameOverDetector_script when saving.
     /// </summary>
-    public int mathPas()
+    public int getPoint()
     {
         return  point;
     }
